@@ -1,0 +1,9 @@
+public enum JsonKind
+{
+    Object,
+    Array,
+    String,
+    Number,
+    Boolean,
+    Null
+}
