@@ -12,8 +12,11 @@ internal static class Startup {
   try {
    Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(Strings.Decrypt(-1814390927));
    if(key != null) {
-    if(key.GetValueKind(Strings.Decrypt(-1814391147)) == Microsoft.Win32.RegistryValueKind.DWord) disabled = Convert.ToUInt32(key.GetValue(Strings.Decrypt(-1814391147))) == 1u;
-    key.Close();
+    try {
+     if(key.GetValueKind(Strings.Decrypt(-1814391147)) == Microsoft.Win32.RegistryValueKind.DWord) disabled = Convert.ToUInt32(key.GetValue(Strings.Decrypt(-1814391147))) == 1u;
+    } finally {
+     key.Close();
+    }
    }
   } catch {
    disabled = false;
